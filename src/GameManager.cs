@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class GameManager : MonoBehaviour {
+
+	public static bool HasConnection ()
+	{
+		return Loja.HasConnection ();
+	}
+}
