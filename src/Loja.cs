@@ -600,27 +600,27 @@ public class Loja : MonoBehaviour
 		// exact prefixes used there, or the unlock is saved under a key that is never read back.
 		PlayerPrefs.SetInt (TipoItem + _bIndex + _BId, 1);
 		if (TipoItem == "_Pape") {
-			// Ownership checks elsewhere compare against exactly 1, so this increment only marks
-			// the item owned when it starts at 0.
-			_papeisCompradas [_bIndex].Colecoes [_BId]++;
+			// Ownership checks elsewhere compare against exactly 1, so the item is set to 1, even
+			// when OpenItem runs again for the same item.
+			_papeisCompradas [_bIndex].Colecoes [_BId] = 1;
 			Parent_Papeis [_bIndex].GetChild (0).GetChild (_BId).FindChild ("Image").gameObject.SetActive (false);
 		} else if (TipoItem == "_Linha") {
-			_linhasCompradas [_bIndex].Colecoes [_BId]++;
+			_linhasCompradas [_bIndex].Colecoes [_BId] = 1;
 			// The item's button is child _BId + 1 here, so these containers must hold one extra
 			// child before the generated buttons, or the wrong button loses its lock image.
 			Parent_Linhas [_bIndex].GetChild (0).GetChild (_BId + 1).FindChild ("Image").gameObject.SetActive (false);
 		} else if (TipoItem == "_Rabi") {
-			_rabiolasCompradas [_bIndex].Colecoes [_BId]++;
+			_rabiolasCompradas [_bIndex].Colecoes [_BId] = 1;
 			if (_bIndex == 0) {
 				Parent_Rabiolas [_bIndex].GetChild (0).GetChild (_BId + 1).FindChild ("Image").gameObject.SetActive (false);
 			} else {
 				Parent_Rabiolas [_bIndex].GetChild (0).GetChild (_BId).FindChild ("Image").gameObject.SetActive (false);
 			}
 		} else if (TipoItem == "_Pipa") {
-			_pipasCompradas [_bIndex].Colecoes [_BId]++;
+			_pipasCompradas [_bIndex].Colecoes [_BId] = 1;
 			Parent_Pipas [_bIndex].GetChild (0).GetChild (_BId).FindChild ("Image").gameObject.SetActive (false);
 		} else if (TipoItem == "_Orna") {
-			_OrnamentosCompradas [_bIndex].Colecoes [_BId]++;
+			_OrnamentosCompradas [_bIndex].Colecoes [_BId] = 1;
 			if (_bIndex == 0) {
 				// Collection 0 of ornaments has two children ahead of the generated buttons, so
 				// the offset is 2. Other ornament collections use no offset.
@@ -629,7 +629,7 @@ public class Loja : MonoBehaviour
 				Parent_Ornamento [_bIndex].GetChild (0).GetChild (_BId).FindChild ("Image").gameObject.SetActive (false);
 			}
 		} else if (TipoItem == "_Carr") {
-			_CarretilhasCompradas [_bIndex].Colecoes [_BId]++;
+			_CarretilhasCompradas [_bIndex].Colecoes [_BId] = 1;
 			Parent_Carretilhas [_bIndex].GetChild (0).GetChild (_BId + 1).FindChild ("Image").gameObject.SetActive (false);
 		}
 	}

@@ -574,7 +574,7 @@ void Awake()
 				DesempenhoAnalisado = 2;
 				if(!RetornoDeDinheiro){
 						Dinheiro += DinheiroObtido;
-						PlayerPrefs.SetInt("Dinheiro", Dinheiro);
+						PlayerPrefs.SetInt("dinheiro_DINHEIRO", Dinheiro);
 						RetornoDeDinheiro = true;
 					}
 				// This check sits inside the GameMode == 2 condition, so it is never true here.
@@ -620,7 +620,7 @@ void Awake()
 						DesempenhoAnalisado = 3;
 						if(!RetornoDeDinheiro){
 						Dinheiro += DinheiroObtido;
-						PlayerPrefs.SetInt("Dinheiro", Dinheiro);
+						PlayerPrefs.SetInt("dinheiro_DINHEIRO", Dinheiro);
 						RetornoDeDinheiro = true;
 					}
 						if (GameMode == 3)
@@ -642,7 +642,7 @@ void Awake()
 					DesempenhoAnalisado = 2;
 					if(!RetornoDeDinheiro){
 						Dinheiro += DinheiroObtido;
-						PlayerPrefs.SetInt("Dinheiro", Dinheiro);
+						PlayerPrefs.SetInt("dinheiro_DINHEIRO", Dinheiro);
 						RetornoDeDinheiro = true;
 					}
 						if (GameMode == 3)
@@ -662,7 +662,7 @@ void Awake()
 					DesempenhoAnalisado = 1;
 					if(!RetornoDeDinheiro){
 						Dinheiro += DinheiroObtido;
-						PlayerPrefs.SetInt("Dinheiro", Dinheiro);
+						PlayerPrefs.SetInt("dinheiro_DINHEIRO", Dinheiro);
 						RetornoDeDinheiro = true;
 					}
 						if (GameMode == 3)
