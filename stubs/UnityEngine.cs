@@ -17,7 +17,6 @@ namespace UnityEngine
 		// pointed into the original point at the copies.
 		public static T Instantiate<T> (T original) where T : Object
 		{
-			if (!(original is GameObject)) return (T)original.MemberwiseClone ();
 			var map = new Dictionary<Object, Object> ();
 			var copia = Copy ((GameObject)(Object)original, map);
 			copia.name = original.name + "(Clone)";
@@ -152,7 +151,6 @@ namespace UnityEngine
 		public static Vector3 zero { get { return new Vector3 (0, 0, 0); } }
 		public static Vector3 operator + (Vector3 a, Vector3 b) { return new Vector3 (a.x + b.x, a.y + b.y, a.z + b.z); }
 		public static Vector3 operator * (Vector3 a, float d) { return new Vector3 (a.x * d, a.y * d, a.z * d); }
-		public override string ToString () { return "(" + x + ", " + y + ", " + z + ")"; }
 	}
 
 	public struct Quaternion
