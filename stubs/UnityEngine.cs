@@ -64,8 +64,6 @@ namespace UnityEngine
 			var t = Array.IndexOf (components, typeof(RectTransform)) >= 0 ? new RectTransform () : new Transform ();
 			t.gameObject = this;
 			this.components.Add (t);
-			foreach (var c in components)
-				if (c != typeof(RectTransform)) AddComponent (c);
 			Engine.scene.Add (this);
 		}
 
