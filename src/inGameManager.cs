@@ -319,6 +319,7 @@ void Awake()
             Nivel_Text.text = Level.ToString();
         }
 		iLoseGame = false;
+		StartGame = false;
 		Cortes = 0;
 		Morri = 0;
 		
@@ -351,12 +352,12 @@ void Awake()
 	
 	
 		// This picks random rivals without repeats, removing each from the list as it is enabled,
-		// and stops once QuantidadeDePipas are active. The int overload of Random.Range leaves out
-		// the maximum, so the last list entry is never the one picked.
+		// and stops once QuantidadeDePipas are active or the list is empty. The int overload of
+		// Random.Range leaves out the maximum, so Count lets any entry be picked.
 		if (GameMode == 2) {
 
-			for(int i = 0; i<InimigosCampeonato.Count; i++){
-				int t = UnityEngine.Random.Range(0, InimigosCampeonato.Count-1);
+			for(int i = 0; i<QuantidadeDePipas && InimigosCampeonato.Count > 0; i++){
+				int t = UnityEngine.Random.Range(0, InimigosCampeonato.Count);
 				InimigosCampeonato[t].SetActive(true);
 				InimigosCampeonato.RemoveAt(t);
 				if (i==QuantidadeDePipas-1)
@@ -371,8 +372,8 @@ void Awake()
 		}else if (GameMode == 3) {
 
 			
-			for(int i = 0; i<Inimigos.Count; i++){
-				int t = UnityEngine.Random.Range(0, Inimigos.Count-1);
+			for(int i = 0; i<QuantidadeDePipas && Inimigos.Count > 0; i++){
+				int t = UnityEngine.Random.Range(0, Inimigos.Count);
 				Inimigos[t].SetActive(true);
 				Inimigos.RemoveAt(t);
 				if (i==QuantidadeDePipas-1)

@@ -23,7 +23,6 @@ public abstract class Cena
 		AdvertisementManager.addGold = false;
 		AdvertisementManager.counterForAds = 5;
 		AdvertisementManager.CounterForInstertitial = 2;
-		inGameManager.StartGame = false;
 		inGameManager.PodeInstanciar = false;
 	}
 

@@ -39,6 +39,14 @@ public class PartidaTests : Cena
 		Assert.False (jogo.TextoCompetidores.gameObject.activeSelf);
 		Assert.Equal (3, Array.FindAll (rivais, r => r.activeSelf).Length);
 
+		// As many as the list holds: every rival, the last one included.
+		foreach (var modo in new[] { 2, 3 }) {
+			jogo = Cenas.Partida ("Fase1", modo, 60, 5, 6);
+			rivais = (modo == 2 ? jogo.InimigosCampeonato : jogo.Inimigos).ToArray ();
+			Engine.Frame ();
+			Assert.All (rivais, r => Assert.True (r.activeSelf));
+		}
+
 		PlayerPrefs.SetInt ("Level", 3);
 		jogo = Cenas.Partida ("Festival", 0, 60, 5, 3, 999);
 		Engine.Frame ();
@@ -64,6 +72,14 @@ public class PartidaTests : Cena
 		Engine.Press (KeyCode.R);
 		Engine.Frame ();
 		Assert.Equal (20, Time.timeScale);
+
+		// The next match waits for its own StartPartida.
+		Time.timeScale = 1;
+		jogo = Cenas.Partida ("Festival", 0, 60, 5, 3);
+		Engine.Frame ();
+		jogo.LiberaGame ();
+		Engine.Frames (20);
+		Assert.Equal (60, jogo.Tempo);
 	}
 
 	[Fact]
