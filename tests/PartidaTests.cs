@@ -74,7 +74,6 @@ public class PartidaTests : Cena
 		Assert.Equal (20, Time.timeScale);
 
 		// The next match waits for its own StartPartida.
-		Time.timeScale = 1;
 		jogo = Cenas.Partida ("Festival", 0, 60, 5, 3);
 		Engine.Frame ();
 		jogo.LiberaGame ();
