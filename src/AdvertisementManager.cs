@@ -52,9 +52,8 @@ public class AdvertisementManager : MonoBehaviour
             if (AdmobVNTIS_Interstitial._isAdLoaded())
             {
                 AdmobVNTIS_Interstitial._showInterstitialImmediately();
-                // Only the AdMob path resets the counter, to 1, so the next Loja or Festival visit
-                // shows again. After the StartApp path it stays at or below 0, so every later
-                // Awake retries.
+                // Either path resets the counter, to 1, so the next Loja or Festival visit
+                // shows again.
                 CounterForInstertitial = 1;
             }
             else
@@ -63,6 +62,7 @@ public class AdvertisementManager : MonoBehaviour
                 StartApp.StartAppWrapper.loadAd();
                 StartApp.StartAppWrapper.showAd();
                 StartApp.StartAppWrapper.loadAd();
+                CounterForInstertitial = 1;
             }
         }
     }
@@ -82,6 +82,7 @@ public class AdvertisementManager : MonoBehaviour
                     StartApp.StartAppWrapper.loadAd();
                     StartApp.StartAppWrapper.showAd();
                     StartApp.StartAppWrapper.loadAd();
+                    CounterForInstertitial = 1;
                 }
               // This is set whichever network ran and whether or not an ad appeared.
               Loja._openItem = true;

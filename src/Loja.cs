@@ -650,7 +650,7 @@ public class Loja : MonoBehaviour
 				_gameobject.transform.SetParent (ParenteUniversal [0]);
 				_gameobject.transform.GetComponent<RectTransform> ().localPosition = new Vector3 (0, 0, 0);
 				_gameobject.transform.localScale = new Vector3 (1, 1, 1);
-				_gameobject.transform.localRotation = new Quaternion (0, 0, 0, 0);
+				_gameobject.transform.localRotation = Quaternion.identity;
 			}
 		}
 	}

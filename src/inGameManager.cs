@@ -396,10 +396,11 @@ void Awake()
 
 	/// <summary>
 	/// The half-second wait lets the new kite settle before its tail is moved out to the parent.
-	/// goChild may already point at a newer kite by then.
+	/// goChild is kept as it was at the start, as a newer kite may take the field by then.
 	/// </summary>
 	IEnumerator ChangeRabiola(){
 
+		Transform goChild = this.goChild;
 		yield return new WaitForSeconds(0.5f);
 		try{
 

@@ -32,7 +32,11 @@ public class AnunciosTests : Cena
 		Cenas.Partida ("Festival", 0, 60, 5, 3);
 		Engine.Frame ();
 		Assert.Contains ("StartApp ad shown: AUTOMATIC", Engine.log);
-		Assert.Equal (0, AdvertisementManager.CounterForInstertitial);
+		Assert.Equal (1, AdvertisementManager.CounterForInstertitial);
+		Engine.log.Clear ();
+		Cenas.Partida ("Fase1", 0, 60, 5, 3);//fora da Loja e do Festival, sem intersticial
+		Engine.Frame ();
+		Assert.DoesNotContain ("StartApp ad shown: AUTOMATIC", Engine.log);
 	}
 
 	[Fact]
