@@ -7,7 +7,7 @@ using UnityEngine.UI;
 public class AdvertisementManager : MonoBehaviour
 {
     public const  int CounterReset = 5;
-    public static float changeIntersitial;
+    public static float changeInterstitial;
     public string _normalInterstitial;
     public string _videoInterstitial;
     public static bool ShowBanner ;
@@ -22,8 +22,8 @@ public class AdvertisementManager : MonoBehaviour
     public string UnityId = "YOUR_UNITY_ADS_GAME_ID";
     [Header("Botoes Unity Ads")]
     public Button TemPropaganda;
-    public static int counterForAds = 5;
-    public static int CounterForInstertitial = 2;
+    public static int counterForAds = CounterReset;
+    public static int CounterForInterstitial = 2;
     void Awake()
     {
         showBanner(true);
@@ -42,11 +42,11 @@ public class AdvertisementManager : MonoBehaviour
         {
             // Only the Loja and Festival scenes count down. From 2, the second visit reaches 0 and
             // shows an interstitial here.
-            CounterForInstertitial--;
+            CounterForInterstitial--;
         }
         StartApp.StartAppWrapper.init();
         StartApp.StartAppWrapper.loadAd(StartApp.StartAppWrapper.AdMode.REWARDED_VIDEO);
-        if (CounterForInstertitial <= 0)
+        if (CounterForInterstitial <= 0)
         {
             print("Here");
             if (AdmobVNTIS_Interstitial._isAdLoaded())
@@ -54,7 +54,7 @@ public class AdvertisementManager : MonoBehaviour
                 AdmobVNTIS_Interstitial._showInterstitialImmediately();
                 // Either path resets the counter, to 1, so the next Loja or Festival visit
                 // shows again.
-                CounterForInstertitial = 1;
+                CounterForInterstitial = 1;
             }
             else
             {
@@ -62,7 +62,7 @@ public class AdvertisementManager : MonoBehaviour
                 StartApp.StartAppWrapper.loadAd();
                 StartApp.StartAppWrapper.showAd();
                 StartApp.StartAppWrapper.loadAd();
-                CounterForInstertitial = 1;
+                CounterForInterstitial = 1;
             }
         }
     }
@@ -74,7 +74,7 @@ public class AdvertisementManager : MonoBehaviour
         if (AdmobVNTIS_Interstitial._isAdLoaded())
                 {
                     AdmobVNTIS_Interstitial._showInterstitialImmediately();
-                    CounterForInstertitial = 1;
+                    CounterForInterstitial = 1;
                 }
                 else
                 {
@@ -82,7 +82,7 @@ public class AdvertisementManager : MonoBehaviour
                     StartApp.StartAppWrapper.loadAd();
                     StartApp.StartAppWrapper.showAd();
                     StartApp.StartAppWrapper.loadAd();
-                    CounterForInstertitial = 1;
+                    CounterForInterstitial = 1;
                 }
               // This is set whichever network ran and whether or not an ad appeared.
               Loja._openItem = true;
@@ -116,7 +116,7 @@ public class AdvertisementManager : MonoBehaviour
     }
     public static void resetCounter()
     {
-        counterForAds = 5;
+        counterForAds = CounterReset;
     }
 
     public static void UnityAdsCount(int Quantity)
@@ -142,7 +142,7 @@ public class AdvertisementManager : MonoBehaviour
         
             // The game pauses while the Unity ad plays.
             so.pause = true;
-            so.resultCallback = Resultado1;
+            so.resultCallback = HandleDefaultResult;
             if (Advertisement.isReady(s1))
             {
                 Advertisement.Show(s1, so);
@@ -164,7 +164,7 @@ public class AdvertisementManager : MonoBehaviour
 
                 ShowOptions so = new ShowOptions();
                 so.pause = true;
-                so.resultCallback = HandleShowResult2;
+                so.resultCallback = HandleRewardedResult;
                 if (Advertisement.isReady(s1))
                 {
                     Advertisement.Show(s1, so);
@@ -182,7 +182,7 @@ public class AdvertisementManager : MonoBehaviour
     }
 
 
-    public static void Resultado1(ShowResult result)
+    public static void HandleDefaultResult(ShowResult result)
     {
         switch (result)
         {
@@ -202,7 +202,7 @@ public class AdvertisementManager : MonoBehaviour
 
     }
 
-    public static void HandleShowResult2(ShowResult result)
+    public static void HandleRewardedResult(ShowResult result)
     {
         switch (result)
         {

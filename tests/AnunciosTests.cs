@@ -26,13 +26,13 @@ public class AnunciosTests : Cena
 		Assert.DoesNotContain ("AdMob interstitial shown", Engine.log);
 		Abre ();
 		Assert.Contains ("AdMob interstitial shown", Engine.log);
-		Assert.Equal (1, AdvertisementManager.CounterForInstertitial);
+		Assert.Equal (1, AdvertisementManager.CounterForInterstitial);
 
 		Application.internetReachability = NetworkReachability.NotReachable;
 		Cenas.Partida ("Festival", 0, 60, 5, 3);
 		Engine.Frame ();
 		Assert.Contains ("StartApp ad shown: AUTOMATIC", Engine.log);
-		Assert.Equal (1, AdvertisementManager.CounterForInstertitial);
+		Assert.Equal (1, AdvertisementManager.CounterForInterstitial);
 		Engine.log.Clear ();
 		Cenas.Partida ("Fase1", 0, 60, 5, 3);//fora da Loja e do Festival, sem intersticial
 		Engine.Frame ();

@@ -21,8 +21,8 @@ public abstract class Cena
 		Time.timeScale = 1;
 		Loja._openItem = false;
 		AdvertisementManager.addGold = false;
-		AdvertisementManager.counterForAds = 5;
-		AdvertisementManager.CounterForInstertitial = 2;
+		AdvertisementManager.counterForAds = AdvertisementManager.CounterReset;
+		AdvertisementManager.CounterForInterstitial = 2;
 		inGameManager.PodeInstanciar = false;
 	}
 
