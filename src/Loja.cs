@@ -199,15 +199,15 @@ public class Loja : MonoBehaviour
 	{
 		// Ornaments and tails use the alternative button prefab, while the other categories use
 		// theButton.
-		GameObject _gameobject = (GameObject)Instantiate (theButtonAlternativo);
-		InventoryButton ret = _gameobject.GetComponent<InventoryButton> ();
+		GameObject _gameobject = Instantiate (theButtonAlternativo);
+		InventoryButton botao = _gameobject.GetComponent<InventoryButton> ();
 		
 		
-		ret.Y_Item_image.sprite = LojaItemOrnamentos [Collection].Item [index].ItemSprite;//sprite que vai ficar no item da lista ou botao
-		ret.Y_ButtonEvent.onClick = LojaItemOrnamentos [Collection].Item [index].itemEvent;//pega o evemto em que o item deve chamar
+		botao.Y_Item_image.sprite = LojaItemOrnamentos [Collection].Item [index].ItemSprite;//sprite que vai ficar no item da lista ou botao
+		botao.Y_ButtonEvent.onClick = LojaItemOrnamentos [Collection].Item [index].itemEvent;//pega o evemto em que o item deve chamar
 		
 				if (_OrnamentosCompradas [Collection].Colecoes [index] == 1 || LojaItemOrnamentos [Collection].Item [index].isDefault) {
-						ret.ButtonBuy.SetActive (false);
+						botao.ButtonBuy.SetActive (false);
 				}
 		
         
@@ -216,20 +216,20 @@ public class Loja : MonoBehaviour
 				// A promotion takes precedence over a free offer, because the free branch is an
 				// else-if. Both apply only when Inventario.currentScene is "Loja".
 				if (LojaItemOrnamentos [Collection].Item [index].Promocional && Inventario.currentScene == "Loja") {
-						ret.Desconto.SetActive (true);
-						ret.DescontoText.text = "-" + LojaItemOrnamentos [Collection].Item [index].Desconto + "%";
+						botao.Desconto.SetActive (true);
+						botao.DescontoText.text = "-" + LojaItemOrnamentos [Collection].Item [index].Desconto + "%";
 						// Integer maths truncates the discount, e.g. 99 * 15 / 100 = 14, so the
 						// price becomes 85. The stored price itself is overwritten, so the
 						// discounted value is what the rest of the shop sees.
 						int desconto = LojaItemOrnamentos [Collection].Item [index].Preco_Dinheiro * LojaItemOrnamentos [Collection].Item [index].Desconto / 100;
 						LojaItemOrnamentos [Collection].Item [index].Preco_Dinheiro = LojaItemOrnamentos [Collection].Item [index].Preco_Dinheiro - (desconto);
 						
-						int descontoo = LojaItemOrnamentos [Collection].Item [index].Preco_Ouro * LojaItemOrnamentos [Collection].Item [index].Desconto / 100;
-						LojaItemOrnamentos [Collection].Item [index].Preco_Ouro = LojaItemOrnamentos [Collection].Item [index].Preco_Ouro - (descontoo);
+						int descontoOuro = LojaItemOrnamentos [Collection].Item [index].Preco_Ouro * LojaItemOrnamentos [Collection].Item [index].Desconto / 100;
+						LojaItemOrnamentos [Collection].Item [index].Preco_Ouro = LojaItemOrnamentos [Collection].Item [index].Preco_Ouro - (descontoOuro);
 				} else if (LojaItemOrnamentos [Collection].Item [index].isFree && Inventario.currentScene == "Loja") {
-						ret.Desconto.SetActive (true);
-						ret.Desconto.GetComponent<Image> ().sprite = isFreeImage;
-						ret.DescontoText.gameObject.SetActive (false);
+						botao.Desconto.SetActive (true);
+						botao.Desconto.GetComponent<Image> ().sprite = isFreeImage;
+						botao.DescontoText.gameObject.SetActive (false);
 						// Free items cost 0 in both currencies, and the percentage text is hidden
 						// in favour of the free badge sprite.
 						LojaItemOrnamentos [Collection].Item [index].Preco_Dinheiro = 0;
@@ -244,25 +244,25 @@ public class Loja : MonoBehaviour
 	}
 	public void MakeStore_Linhas (int Collection, int index)
 	{
-		GameObject _gameobject = (GameObject)Instantiate (theButton);
-		InventoryButton ret = _gameobject.GetComponent<InventoryButton> ();
+		GameObject _gameobject = Instantiate (theButton);
+		InventoryButton botao = _gameobject.GetComponent<InventoryButton> ();
 		
-		ret.Y_Item_image.sprite = LojaItemLinhas [Collection].Item [index].ItemSprite;//sprite que vai ficar no item da lista ou botao
-		ret.Y_ButtonEvent.onClick = LojaItemLinhas [Collection].Item [index].itemEvent;//pega o evemto em que o item deve chamar
+		botao.Y_Item_image.sprite = LojaItemLinhas [Collection].Item [index].ItemSprite;//sprite que vai ficar no item da lista ou botao
+		botao.Y_ButtonEvent.onClick = LojaItemLinhas [Collection].Item [index].itemEvent;//pega o evemto em que o item deve chamar
 		
 				if (_linhasCompradas [Collection].Colecoes [index] == 1 || LojaItemLinhas [Collection].Item [index].isDefault) {
-						ret.ButtonBuy.SetActive (false);
+						botao.ButtonBuy.SetActive (false);
 				}
 				// Unlike the other categories, line discounts are applied whatever the current
 				// scene is.
 				if (LojaItemLinhas [Collection].Item [index].Promocional) {
-						ret.Desconto.SetActive (true);
-						ret.DescontoText.text = "-" + LojaItemLinhas [Collection].Item [index].Desconto + "%";
+						botao.Desconto.SetActive (true);
+						botao.DescontoText.text = "-" + LojaItemLinhas [Collection].Item [index].Desconto + "%";
 						int desconto = LojaItemLinhas [Collection].Item [index].Preco_Dinheiro * LojaItemLinhas [Collection].Item [index].Desconto / 100;
 						LojaItemLinhas [Collection].Item [index].Preco_Dinheiro = LojaItemLinhas [Collection].Item [index].Preco_Dinheiro - (desconto);
 						
-						int descontoo = LojaItemLinhas [Collection].Item [index].Preco_Ouro * LojaItemLinhas [Collection].Item [index].Desconto / 100;
-						LojaItemLinhas [Collection].Item [index].Preco_Ouro = LojaItemLinhas [Collection].Item [index].Preco_Ouro - (descontoo);
+						int descontoOuro = LojaItemLinhas [Collection].Item [index].Preco_Ouro * LojaItemLinhas [Collection].Item [index].Desconto / 100;
+						LojaItemLinhas [Collection].Item [index].Preco_Ouro = LojaItemLinhas [Collection].Item [index].Preco_Ouro - (descontoOuro);
 				}
 				_gameobject.transform.SetParent (Parent_Linhas [Collection].GetChild (0).transform);
 				_gameobject.transform.localScale = new Vector3 (1, 1, 1);
@@ -272,23 +272,23 @@ public class Loja : MonoBehaviour
 	
 	public void MakeStore_Pipas (int Collection, int index)
 	{
-		GameObject _gameobject = (GameObject)Instantiate (theButton);
-		InventoryButton ret = _gameobject.GetComponent<InventoryButton> ();
+		GameObject _gameobject = Instantiate (theButton);
+		InventoryButton botao = _gameobject.GetComponent<InventoryButton> ();
 		
-		ret.Y_Item_image.sprite = LojaItemPipas [Collection].Item [index].ItemSprite;//sprite que vai ficar no item da lista ou botao
-		ret.Y_ButtonEvent.onClick = LojaItemPipas [Collection].Item [index].itemEvent;//pega o evemto em que o item deve chamar
+		botao.Y_Item_image.sprite = LojaItemPipas [Collection].Item [index].ItemSprite;//sprite que vai ficar no item da lista ou botao
+		botao.Y_ButtonEvent.onClick = LojaItemPipas [Collection].Item [index].itemEvent;//pega o evemto em que o item deve chamar
 		
 				if (_pipasCompradas [Collection].Colecoes [index] == 1 || LojaItemPipas [Collection].Item [index].isDefault) {
-						ret.ButtonBuy.SetActive (false);
+						botao.ButtonBuy.SetActive (false);
 				}
 				if (LojaItemPipas [Collection].Item [index].Promocional && Inventario.currentScene == "Loja") {
-						ret.Desconto.SetActive (true);
-						ret.DescontoText.text = "-" + LojaItemPipas [Collection].Item [index].Desconto + "%";
+						botao.Desconto.SetActive (true);
+						botao.DescontoText.text = "-" + LojaItemPipas [Collection].Item [index].Desconto + "%";
 			int desconto = LojaItemPipas[Collection].Item [index].Preco_Dinheiro * LojaItemPipas [Collection].Item [index].Desconto / 100;
 			LojaItemPipas[Collection].Item [index].Preco_Dinheiro =  LojaItemPipas [Collection].Item [index].Preco_Dinheiro - (desconto);
 			
-			int descontoo = LojaItemPipas[Collection].Item [index].Preco_Ouro * LojaItemPipas [Collection].Item [index].Desconto / 100;
-			LojaItemPipas[Collection].Item [index].Preco_Ouro =  LojaItemPipas [Collection].Item [index].Preco_Ouro - (descontoo);
+			int descontoOuro = LojaItemPipas[Collection].Item [index].Preco_Ouro * LojaItemPipas [Collection].Item [index].Desconto / 100;
+			LojaItemPipas[Collection].Item [index].Preco_Ouro =  LojaItemPipas [Collection].Item [index].Preco_Ouro - (descontoOuro);
 				}
 				_gameobject.transform.SetParent (Parent_Pipas [Collection].GetChild (0).transform);
 				_gameobject.transform.localScale = new Vector3 (1, 1, 1);
@@ -300,23 +300,23 @@ public class Loja : MonoBehaviour
 	
 	public void MakeStore_Rabiolas (int Collection, int index)
 	{
-		GameObject _gameobject = (GameObject)Instantiate (theButtonAlternativo);
-		InventoryButton ret = _gameobject.GetComponent<InventoryButton> ();
+		GameObject _gameobject = Instantiate (theButtonAlternativo);
+		InventoryButton botao = _gameobject.GetComponent<InventoryButton> ();
 		
-		ret.Y_Item_image.sprite = LojaItemRabiolas [Collection].Item [index].ItemSprite;//sprite que vai ficar no item da lista ou botao
-		ret.Y_ButtonEvent.onClick = LojaItemRabiolas [Collection].Item [index].itemEvent;//pega o evemto em que o item deve chamar
+		botao.Y_Item_image.sprite = LojaItemRabiolas [Collection].Item [index].ItemSprite;//sprite que vai ficar no item da lista ou botao
+		botao.Y_ButtonEvent.onClick = LojaItemRabiolas [Collection].Item [index].itemEvent;//pega o evemto em que o item deve chamar
 		
 				if (_rabiolasCompradas [Collection].Colecoes [index] == 1 || LojaItemRabiolas [Collection].Item [index].isDefault) {
-						ret.ButtonBuy.SetActive (false);
+						botao.ButtonBuy.SetActive (false);
 				}
 				if (LojaItemRabiolas [Collection].Item [index].Promocional && Inventario.currentScene == "Loja") {
-						ret.Desconto.SetActive (true);
-						ret.DescontoText.text = "-" + LojaItemRabiolas [Collection].Item [index].Desconto + "%";
+						botao.Desconto.SetActive (true);
+						botao.DescontoText.text = "-" + LojaItemRabiolas [Collection].Item [index].Desconto + "%";
 						int desconto = LojaItemRabiolas [Collection].Item [index].Preco_Dinheiro * LojaItemRabiolas [Collection].Item [index].Desconto / 100;
 						LojaItemRabiolas [Collection].Item [index].Preco_Dinheiro = LojaItemRabiolas [Collection].Item [index].Preco_Dinheiro - (desconto);
 						
-						int descontoo = LojaItemRabiolas [Collection].Item [index].Preco_Ouro * LojaItemRabiolas [Collection].Item [index].Desconto / 100;
-						LojaItemRabiolas [Collection].Item [index].Preco_Ouro = LojaItemRabiolas [Collection].Item [index].Preco_Ouro - (descontoo);
+						int descontoOuro = LojaItemRabiolas [Collection].Item [index].Preco_Ouro * LojaItemRabiolas [Collection].Item [index].Desconto / 100;
+						LojaItemRabiolas [Collection].Item [index].Preco_Ouro = LojaItemRabiolas [Collection].Item [index].Preco_Ouro - (descontoOuro);
 				}
 				_gameobject.transform.SetParent (Parent_Rabiolas [Collection].GetChild (0).transform);
 				_gameobject.transform.localScale = new Vector3 (1, 1, 1);
@@ -325,23 +325,23 @@ public class Loja : MonoBehaviour
 	
 	public void MakeStore_Carretilhas (int Collection, int index)
 	{
-		GameObject _gameobject = (GameObject)Instantiate (theButton);
-		InventoryButton ret = _gameobject.GetComponent<InventoryButton> ();
+		GameObject _gameobject = Instantiate (theButton);
+		InventoryButton botao = _gameobject.GetComponent<InventoryButton> ();
 		
-		ret.Y_Item_image.sprite = LojaItemCarretilhas [Collection].Item [index].ItemSprite;//sprite que vai ficar no item da lista ou botao
-		ret.Y_ButtonEvent.onClick = LojaItemCarretilhas [Collection].Item [index].itemEvent;//pega o evemto em que o item deve chamar
+		botao.Y_Item_image.sprite = LojaItemCarretilhas [Collection].Item [index].ItemSprite;//sprite que vai ficar no item da lista ou botao
+		botao.Y_ButtonEvent.onClick = LojaItemCarretilhas [Collection].Item [index].itemEvent;//pega o evemto em que o item deve chamar
 		
 				if (_CarretilhasCompradas [Collection].Colecoes [index] == 1 || LojaItemCarretilhas [Collection].Item [index].isDefault) {
-						ret.ButtonBuy.SetActive (false);
+						botao.ButtonBuy.SetActive (false);
 				}
 				if (LojaItemCarretilhas [Collection].Item [index].Promocional && Inventario.currentScene == "Loja") {
-						ret.Desconto.SetActive (true);
-						ret.DescontoText.text = "-" + LojaItemCarretilhas [Collection].Item [index].Desconto + "%";
+						botao.Desconto.SetActive (true);
+						botao.DescontoText.text = "-" + LojaItemCarretilhas [Collection].Item [index].Desconto + "%";
 						int desconto = LojaItemCarretilhas [Collection].Item [index].Preco_Dinheiro * LojaItemCarretilhas [Collection].Item [index].Desconto / 100;
 						LojaItemCarretilhas [Collection].Item [index].Preco_Dinheiro = LojaItemCarretilhas [Collection].Item [index].Preco_Dinheiro - (desconto);
 						
-						int descontoo = LojaItemCarretilhas [Collection].Item [index].Preco_Ouro * LojaItemCarretilhas [Collection].Item [index].Desconto / 100;
-						LojaItemCarretilhas [Collection].Item [index].Preco_Ouro = LojaItemCarretilhas [Collection].Item [index].Preco_Ouro - (descontoo);
+						int descontoOuro = LojaItemCarretilhas [Collection].Item [index].Preco_Ouro * LojaItemCarretilhas [Collection].Item [index].Desconto / 100;
+						LojaItemCarretilhas [Collection].Item [index].Preco_Ouro = LojaItemCarretilhas [Collection].Item [index].Preco_Ouro - (descontoOuro);
 				}
 				_gameobject.transform.SetParent (Parent_Carretilhas [Collection].GetChild (0).transform);
 				_gameobject.transform.localScale = new Vector3 (1, 1, 1);
@@ -350,28 +350,28 @@ public class Loja : MonoBehaviour
 	
 	public void MakeStore_Papeis (int Collection, int index)
 	{
-		GameObject _gameobject = (GameObject)Instantiate (theButton);
-		InventoryButton ret = _gameobject.GetComponent<InventoryButton> ();
+		GameObject _gameobject = Instantiate (theButton);
+		InventoryButton botao = _gameobject.GetComponent<InventoryButton> ();
 		
 				if (_papeisCompradas [Collection].Colecoes [index] == 1 || LojaItem [Collection].Item [index].isDefault) {
-						ret.ButtonBuy.SetActive (false);
+						botao.ButtonBuy.SetActive (false);
                }
-		ret.Y_Item_image.sprite = LojaItem [Collection].Item [index].ItemSprite;//sprite que vai ficar no item da lista ou botao
-		ret.Y_ButtonEvent.onClick = LojaItem [Collection].Item [index].itemEvent;//pega o evemto em que o item deve chamar
+		botao.Y_Item_image.sprite = LojaItem [Collection].Item [index].ItemSprite;//sprite que vai ficar no item da lista ou botao
+		botao.Y_ButtonEvent.onClick = LojaItem [Collection].Item [index].itemEvent;//pega o evemto em que o item deve chamar
 		if (LojaItem [Collection].Item [index].Promocional && Inventario.currentScene == "Loja") {
-						ret.Desconto.SetActive (true);
-						ret.DescontoText.text = "-" + LojaItem [Collection].Item [index].Desconto + "%";
+						botao.Desconto.SetActive (true);
+						botao.DescontoText.text = "-" + LojaItem [Collection].Item [index].Desconto + "%";
 						int desconto = LojaItem [Collection].Item [index].Preco_Dinheiro * LojaItem [Collection].Item [index].Desconto / 100;
 						LojaItem [Collection].Item [index].Preco_Dinheiro = LojaItem [Collection].Item [index].Preco_Dinheiro - (desconto);
 						
-						int descontoo = LojaItem [Collection].Item [index].Preco_Ouro * LojaItem [Collection].Item [index].Desconto / 100;
-						LojaItem [Collection].Item [index].Preco_Ouro = LojaItem [Collection].Item [index].Preco_Ouro - (descontoo);
+						int descontoOuro = LojaItem [Collection].Item [index].Preco_Ouro * LojaItem [Collection].Item [index].Desconto / 100;
+						LojaItem [Collection].Item [index].Preco_Ouro = LojaItem [Collection].Item [index].Preco_Ouro - (descontoOuro);
 				} else if (LojaItem [Collection].Item [index].isFree && Inventario.currentScene == "Loja") {
-						ret.Desconto.SetActive (true);
+						botao.Desconto.SetActive (true);
 						// Free papers take their badge from the item's own ImagemAlternativa,
 						// whereas ornaments use the shared isFreeImage.
-						ret.Desconto.GetComponent<Image> ().sprite = LojaItem [Collection].Item [index].ImagemAlternativa;
-						ret.DescontoText.gameObject.SetActive (false);
+						botao.Desconto.GetComponent<Image> ().sprite = LojaItem [Collection].Item [index].ImagemAlternativa;
+						botao.DescontoText.gameObject.SetActive (false);
 						LojaItem [Collection].Item [index].Preco_Dinheiro = 0;
 						LojaItem [Collection].Item [index].Preco_Ouro = 0;
 				}
@@ -641,12 +641,12 @@ public class Loja : MonoBehaviour
 		if (storeOrInventory == 0) {
 			for (int i = 0; i < MakeOrnamentos.Count; i++) {
 
-				GameObject _gameobject = (GameObject)Instantiate (theButton);
-				InventoryButton ret = _gameobject.GetComponent<InventoryButton> ();
-				ret.Y_Item_image.sprite = MakeOrnamentos [i].Background; //estou pegando o sprite do itemda pipa e 
-				ret.Y_Colecao.sprite = MakeOrnamentos [i].ColecaoItem; //colocando no botao
-				ret.Y_Raridade.sprite = MakeOrnamentos [i].Raridade; //estou pegando o sprite do itemda pipa e 
-				ret.Y_ButtonEvent.onClick = (MakeOrnamentos [i].b_event);
+				GameObject _gameobject = Instantiate (theButton);
+				InventoryButton botao = _gameobject.GetComponent<InventoryButton> ();
+				botao.Y_Item_image.sprite = MakeOrnamentos [i].Background; //estou pegando o sprite do itemda pipa e 
+				botao.Y_Colecao.sprite = MakeOrnamentos [i].ColecaoItem; //colocando no botao
+				botao.Y_Raridade.sprite = MakeOrnamentos [i].Raridade; //estou pegando o sprite do itemda pipa e 
+				botao.Y_ButtonEvent.onClick = (MakeOrnamentos [i].b_event);
 				_gameobject.transform.SetParent (ParenteUniversal [0]);
 				_gameobject.transform.GetComponent<RectTransform> ().localPosition = new Vector3 (0, 0, 0);
 				_gameobject.transform.localScale = new Vector3 (1, 1, 1);
