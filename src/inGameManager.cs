@@ -42,7 +42,7 @@ public class inGameManager : MonoBehaviour
     public int TeraTempo;
 	public Text TempoText,TempoText2;
 	public Text TempoTextHud;
-	bool CC;
+	bool contagemIniciada;
 	public static bool iLoseGame;
 	public LineRenderer lineRenderer;
 	public int GameMode,SkyID;
@@ -177,7 +177,7 @@ public class inGameManager : MonoBehaviour
 
 		}
 		
-		TextoTimer.gameObject.transform.gameObject.SetActive(false);
+		TextoTimer.gameObject.SetActive(false);
 		TempoText.gameObject.SetActive(false);
 		Time.timeScale = 0.0f;
 		print("Aqui 1");
@@ -204,7 +204,7 @@ public void EndGame()
 		
 		podeAnalisar = true;
 		FimDeJogo.SetActive(true);
-		TextoTimer.gameObject.transform.gameObject.SetActive(false);
+		TextoTimer.gameObject.SetActive(false);
 		if (Cortes >= Objetivo)
 		{
 		
@@ -344,7 +344,7 @@ void Awake()
 		if (GameMode == 2) {
 
 				TextoBoasVindas.text = PlayerPrefs.GetString ("PlayerName") + " Você deve cortar todas as pipas";
-			TextoCompetidores.gameObject.transform.gameObject.SetActive(false);
+			TextoCompetidores.gameObject.SetActive(false);
 				TextoDerrotar.text = "Cortar as pipas";
 				TempoTextHud.text = "--";
 			}
@@ -597,20 +597,20 @@ void Awake()
 			{
       
 				// When time runs out with the goal met, a bonus countdown starts at 5 seconds per
-				// cut, so 8 cuts gives 40 seconds. CC makes sure it is set only once.
-				if (Tempo <= 1.2f && !CC)
+				// cut, so 8 cuts gives 40 seconds. contagemIniciada makes sure it is set only once.
+				if (Tempo <= 1.2f && !contagemIniciada)
 				{
 					startTimer = Cortes*5;
-                    CC = true;
+                    contagemIniciada = true;
             }
 				
-					if (CC)
+					if (contagemIniciada)
 					{
 
 						startTimer -= Time.deltaTime;
-						TextoTimer.gameObject.transform.gameObject.SetActive(true);
+						TextoTimer.gameObject.SetActive(true);
 						TextoTimer.text = Mathf.Round(startTimer).ToString();
-						TempoText.gameObject.transform.gameObject.SetActive(false);
+						TempoText.gameObject.SetActive(false);
 
 					}
 
