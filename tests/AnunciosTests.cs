@@ -19,7 +19,7 @@ public class AnunciosTests : Cena
 	}
 
 	[Fact]
-	public void Job15_BannerEIntersticialNaSegundaVisita ()
+	public void BannerEIntersticialNaSegundaVisita ()
 	{
 		Abre ();
 		Assert.Equal (new[] { "AdMob banner shown", "Unity Ads initialised YOUR_UNITY_ADS_GAME_ID" }, Engine.log.GetRange (0, 2));
@@ -40,7 +40,7 @@ public class AnunciosTests : Cena
 	}
 
 	[Fact]
-	public void Job16_VideoPremiado ()
+	public void VideoPremiado ()
 	{
 		var loja = Abre ();
 		Advertisement.nextResult = ShowResult.Skipped;
@@ -64,7 +64,7 @@ public class AnunciosTests : Cena
 	}
 
 	[Fact]
-	public void Job17_VideosContados ()
+	public void VideosContados ()
 	{
 		AdvertisementManager.counterForAds = 3;
 		AdvertisementManager.UnityAdsCount (2);
@@ -81,7 +81,7 @@ public class AnunciosTests : Cena
 	}
 
 	[Fact]
-	public void Job18_BotaoDeVideoBannerEIntersticial ()
+	public void BotaoDeVideoBannerEIntersticial ()
 	{
 		Abre ();
 		var ads = Cenas.Anuncios;
@@ -100,7 +100,7 @@ public class AnunciosTests : Cena
 	}
 
 	[Fact]
-	public void Job19_TeclaVoltar ()
+	public void TeclaVoltar ()
 	{
 		Abre ();
 		Engine.Press (KeyCode.Escape);

@@ -13,7 +13,7 @@ public class LojaTests : Cena
 	}
 
 	[Fact]
-	public void Job1_ConstroiOsBotoesComPrecosDaLoja ()
+	public void ConstroiOsBotoesComPrecosDaLoja ()
 	{
 		PlayerPrefs.SetInt ("_Pipa02", 1);
 		var loja = Abre ("Loja");
@@ -47,7 +47,7 @@ public class LojaTests : Cena
 	}
 
 	[Fact]
-	public void Job2_AbreALojaEOInventario ()
+	public void AbreALojaEOInventario ()
 	{
 		var loja = Abre ("Loja");
 		Assert.Equal (new Vector3 (-5.28f, 2.5f, 18.54f), loja.PipaLoja.transform.position);
@@ -68,7 +68,7 @@ public class LojaTests : Cena
 	}
 
 	[Fact]
-	public void Job3_MostraUmaColecao ()
+	public void MostraUmaColecao ()
 	{
 		var loja = Abre ("Loja");
 		var telas = new (Action<int>, Transform[])[] {
@@ -88,7 +88,7 @@ public class LojaTests : Cena
 	}
 
 	[Fact]
-	public void Job4_EscolheUmItem ()
+	public void EscolheUmItem ()
 	{
 		PlayerPrefs.SetInt ("UpgradeDefault", 2);
 		var loja = Abre ("Loja");
@@ -130,7 +130,7 @@ public class LojaTests : Cena
 	}
 
 	[Fact]
-	public void Job5_DesbloqueiaDepoisDoVideo ()
+	public void DesbloqueiaDepoisDoVideo ()
 	{
 		var loja = Abre ("Loja");
 		Clica (Cenas.Botao (loja, 3, 0, 1));
@@ -153,7 +153,7 @@ public class LojaTests : Cena
 	}
 
 	[Fact]
-	public void Job6_LigaEGuardaOOrnamento ()
+	public void LigaEGuardaOOrnamento ()
 	{
 		var loja = Abre ("Inventario");
 		var botoes = loja.ParenteUniversal [0];
@@ -169,7 +169,7 @@ public class LojaTests : Cena
 	}
 
 	[Fact]
-	public void Job7_TeclaUApagaOProgresso ()
+	public void TeclaUApagaOProgresso ()
 	{
 		var loja = Abre ("Loja");
 		PlayerPrefs.SetInt ("_Pipa01", 1);

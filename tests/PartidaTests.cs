@@ -20,7 +20,7 @@ public class PartidaTests : Cena
 	}
 
 	[Fact]
-	public void Job8_ConfiguraAPartida ()
+	public void ConfiguraAPartida ()
 	{
 		var jogo = Cenas.Partida ("Fase1", 3, 60, 5, 2);
 		var rivais = jogo.Inimigos.ToArray ();
@@ -56,7 +56,7 @@ public class PartidaTests : Cena
 	}
 
 	[Fact]
-	public void Job9_LiberaEComecaAPartida ()
+	public void LiberaEComecaAPartida ()
 	{
 		var jogo = Cenas.Partida ("Festival", 0, 60, 5, 3);
 		Time.timeScale = 0;
@@ -82,7 +82,7 @@ public class PartidaTests : Cena
 	}
 
 	[Fact]
-	public void Job10_TrazUmaPipaInimiga ()
+	public void TrazUmaPipaInimiga ()
 	{
 		var jogo = Comeca ("Festival", 0, 60, 5, 3);
 		inGameManager.PodeInstanciar = true;
@@ -101,7 +101,7 @@ public class PartidaTests : Cena
 	}
 
 	[Fact]
-	public void Job11_VenceEGuardaODinheiro ()
+	public void VenceEGuardaODinheiro ()
 	{
 		PlayerPrefs.SetInt ("dinheiro_DINHEIRO", 100);
 		var jogo = Comeca ("Fase1", 3, 60, 2, 2);
@@ -145,7 +145,7 @@ public class PartidaTests : Cena
 	}
 
 	[Fact]
-	public void Job12_PerdeOuAcabaOTempo ()
+	public void PerdeOuAcabaOTempo ()
 	{
 		PlayerPrefs.SetInt ("AvaliacaoCorte", 10);
 		PlayerPrefs.SetInt ("dinheiro_DINHEIRO", 5);
@@ -171,7 +171,7 @@ public class PartidaTests : Cena
 	}
 
 	[Fact]
-	public void Job13_TrofeusENivel ()
+	public void TrofeusENivel ()
 	{
 		Comeca ("Festival", 0, 60, 999, 5);
 		inGameManager.Cortes = 75;
@@ -191,7 +191,7 @@ public class PartidaTests : Cena
 	}
 
 	[Fact]
-	public void Job14_SomESaida ()
+	public void SomESaida ()
 	{
 		var jogo = Comeca ("Festival", 0, 60, 5, 3);
 		jogo.PlaySound (1);
