@@ -133,9 +133,9 @@ public class AdvertisementManager : MonoBehaviour
         print("Here");
         if (Zone == 0)
         {
-            string s1 = "defaultZone";
+            string zoneId = "defaultZone";
            
-            if (String.IsNullOrEmpty(s1)) s1 = null;
+            if (String.IsNullOrEmpty(zoneId)) zoneId = null;
             ShowOptions so = new ShowOptions();
             
             
@@ -143,11 +143,11 @@ public class AdvertisementManager : MonoBehaviour
             // The game pauses while the Unity ad plays.
             so.pause = true;
             so.resultCallback = HandleDefaultResult;
-            if (Advertisement.isReady(s1))
+            if (Advertisement.isReady(zoneId))
             {
-                Advertisement.Show(s1, so);
+                Advertisement.Show(zoneId, so);
             }
-            else if (!Advertisement.isReady(s1))
+            else if (!Advertisement.isReady(zoneId))
             {
                 
                 StartApp.StartAppWrapper.loadAd();
@@ -158,18 +158,18 @@ public class AdvertisementManager : MonoBehaviour
         else if (Zone == 1)
         {
            
-            string s1 = "rewardedVideoZone";
+            string zoneId = "rewardedVideoZone";
             print("aqui0");
-                if (String.IsNullOrEmpty(s1)) s1 = null;
+                if (String.IsNullOrEmpty(zoneId)) zoneId = null;
 
                 ShowOptions so = new ShowOptions();
                 so.pause = true;
                 so.resultCallback = HandleRewardedResult;
-                if (Advertisement.isReady(s1))
+                if (Advertisement.isReady(zoneId))
                 {
-                    Advertisement.Show(s1, so);
+                    Advertisement.Show(zoneId, so);
                 }
-                else if (!Advertisement.isReady(s1))
+                else if (!Advertisement.isReady(zoneId))
                 {
                     
                     // StartApp returns no result here. Setting addGold hands off to Update, which
