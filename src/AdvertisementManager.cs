@@ -52,9 +52,6 @@ public class AdvertisementManager : MonoBehaviour
             if (AdmobVNTIS_Interstitial._isAdLoaded())
             {
                 AdmobVNTIS_Interstitial._showInterstitialImmediately();
-                // Either path resets the counter, to 1, so the next Loja or Festival visit
-                // shows again.
-                CounterForInterstitial = 1;
             }
             else
             {
@@ -62,8 +59,10 @@ public class AdvertisementManager : MonoBehaviour
                 StartApp.StartAppWrapper.loadAd();
                 StartApp.StartAppWrapper.showAd();
                 StartApp.StartAppWrapper.loadAd();
-                CounterForInterstitial = 1;
             }
+            // Either path resets the counter, to 1, so the next Loja or Festival visit
+            // shows again.
+            CounterForInterstitial = 1;
         }
     }
     void Start()
@@ -74,7 +73,6 @@ public class AdvertisementManager : MonoBehaviour
         if (AdmobVNTIS_Interstitial._isAdLoaded())
                 {
                     AdmobVNTIS_Interstitial._showInterstitialImmediately();
-                    CounterForInterstitial = 1;
                 }
                 else
                 {
@@ -82,8 +80,8 @@ public class AdvertisementManager : MonoBehaviour
                     StartApp.StartAppWrapper.loadAd();
                     StartApp.StartAppWrapper.showAd();
                     StartApp.StartAppWrapper.loadAd();
-                    CounterForInterstitial = 1;
                 }
+              CounterForInterstitial = 1;
               // This is set whichever network ran and whether or not an ad appeared.
               Loja._openItem = true;
               print("ShowADS");
